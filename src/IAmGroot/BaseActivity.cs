@@ -6,6 +6,7 @@ namespace IAmGroot
     using Android.Gms.Ads;
     using Android.OS;
     using Android.Support.Design.Widget;
+    using Android.Support.V4.View;
     using Android.Support.V4.Widget;
     using Android.Support.V7.App;
     using Android.Support.V7.Widget;
