@@ -99,6 +99,7 @@ namespace IAmGroot
                     {
                         btnPlay.SetImageResource(Resource.Drawable.App_play_disabled);
                         this.media.Stop();
+                        this.media.Release();
                         this.media = null;
                         this.mInterstitialAd.Show();
                     };
@@ -112,6 +113,7 @@ namespace IAmGroot
                     {
                         btnPlay.SetImageResource(Resource.Drawable.App_play_disabled);
                         this.media.Stop();
+                        this.media.Release();
                         this.media = null;
                         this.mInterstitialAd.Show();
                     };
@@ -131,6 +133,7 @@ namespace IAmGroot
                 if (this.media != null)
                 {
                     this.media.Stop();
+                    this.media.Release();
                     this.media = null;
                     btnPause.SetImageResource(Resource.Drawable.App_pause);
                     btnStop.SetImageResource(Resource.Drawable.bg_card_focus);
@@ -163,6 +166,7 @@ namespace IAmGroot
                 if (this.media != null)
                 {
                     this.media.Stop();
+                    this.media.Release();
                     this.media = null;
                 }
 
@@ -171,6 +175,7 @@ namespace IAmGroot
                 {
                     btnPlay.SetImageResource(Resource.Drawable.App_play_disabled);
                     this.media.Stop();
+                    this.media.Release();
                     this.media = null;
                 };
 

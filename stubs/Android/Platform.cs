@@ -1,4 +1,4 @@
-// Stands in for the Android platform and the phone: it starts the app and turns typed lines into touches.
+// Stands in for the Android platform and the phone, which starts the app and taps what is typed.
 namespace Android.Content
 {
     using System;
@@ -29,9 +29,7 @@ namespace Android.Content
 
     public class Intent(string action)
     {
-        public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionView = "android.intent.action.VIEW";
-        public const string ExtraText = "android.intent.extra.TEXT";
+        public const string ActionSend = "android.intent.action.SEND", ActionView = "android.intent.action.VIEW", ExtraText = "android.intent.extra.TEXT";
         private string text = action;
 
         public static Intent CreateChooser(Intent target, string title) => new Intent("android.intent.action.CHOOSER").PutExtra("title", title).PutExtra("intent", target.ToString());
@@ -93,11 +91,9 @@ namespace Android.App
 
     public class ActivityAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-        public bool MainLauncher { get; set; }
-        public ScreenOrientation ScreenOrientation { get; set; }
+        public string Label, Icon, Theme;
+        public bool MainLauncher;
+        public ScreenOrientation ScreenOrientation;
     }
 
     public class Activity : Context
@@ -216,6 +212,8 @@ namespace Android.Media
         public void Pause() => this.Halt("paused");
 
         public void Stop() => this.Halt("stopped");
+
+        public void Release() => this.Halt("released");
 
         public void SeekTo(int msec) => this.offset += msec - this.CurrentPosition;
 

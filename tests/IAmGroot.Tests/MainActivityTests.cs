@@ -32,22 +32,22 @@ namespace IAmGroot.Tests
         {
             var output = Run("efectoStop", "efectoPlay", "efectoStop", "efectoPlay");
             Assert.Contains("main|efectoStop background bg_card|sound i_am_groot.wav plays|", output);
-            Assert.Contains("stopped|efectoPause image App_pause|efectoStop image bg_card_focus|efectoPlay image App_play_disabled|efectoStop background bg_card|sound so_am_i.wav plays|", output);
+            Assert.Contains("stopped|sound i_am_groot.wav released|efectoPause image App_pause|efectoStop image bg_card_focus|efectoPlay image App_play_disabled|efectoStop background bg_card|sound so_am_i.wav plays|", output);
         }
 
         [Fact]
         public void Forward()
         {
             var output = Run("efectoPlay", "efectoForward");
-            Assert.Contains("App_forward_disabled|sound i_am_groot.wav stopped|sound so_am_i.wav plays|", output);
+            Assert.Contains("App_forward_disabled|sound i_am_groot.wav stopped|sound i_am_groot.wav released|sound so_am_i.wav plays|", output);
             Assert.EndsWith("am_img3|efectoForward image App_forward|", output);
         }
 
         [Fact]
         public void SoundEnd()
         {
-            Assert.EndsWith("ended|efectoPlay image App_play_disabled|sound i_am_groot.wav stopped|", Run("efectoForward", "end"));
-            Assert.EndsWith("stopped|ads interstitial shows ca-app-pub-3940256099942544/1033173712|", Run("efectoPlay", "end"));
+            Assert.EndsWith("App_play_disabled|sound i_am_groot.wav stopped|sound i_am_groot.wav released|", Run("efectoForward", "end"));
+            Assert.EndsWith("released|ads interstitial shows ca-app-pub-3940256099942544/1033173712|", Run("efectoPlay", "end"));
         }
 
         [Fact]

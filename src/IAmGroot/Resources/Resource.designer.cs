@@ -1,4 +1,3 @@
-// The resource ids, kept by hand as Xamarin keeps them.
 namespace IAmGroot
 {
     public class Resource
