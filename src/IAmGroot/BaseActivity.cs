@@ -93,9 +93,9 @@ namespace IAmGroot
             this.FirebaseWrite("Ads");
             var appAdToken = this.GetString(appId);
             MobileAds.Initialize(this, appAdToken);
-            AdView adur = FindViewById<AdView>(adViewId);
+            AdView adView = FindViewById<AdView>(adViewId);
             var adRequest = new AdRequest.Builder().Build();
-            adur.LoadAd(adRequest);
+            adView.LoadAd(adRequest);
         }
 
         protected void ShareToBrowser(string url)
