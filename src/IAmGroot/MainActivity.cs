@@ -203,8 +203,7 @@ namespace IAmGroot
                 this.SoundCount = 1;
             }
 
-            var soundId = this.setMedia.GetValueOrDefault<int, int>(this.SoundCount);
-            return soundId;
+            return this.setMedia.GetValueOrDefault(this.SoundCount);
         }
 
         private int GetImage()
@@ -215,8 +214,7 @@ namespace IAmGroot
                 this.ImageCount = 1;
             }
 
-            var imageId = this.setImage.GetValueOrDefault<int, int>(this.ImageCount);
-            return imageId;
+            return this.setImage.GetValueOrDefault(this.ImageCount);
         }
     }
 }
