@@ -46,7 +46,7 @@ namespace IAmGroot.Tests
         [Fact]
         public void SoundEnd()
         {
-            Assert.EndsWith("App_play_disabled|sound i_am_groot.wav stopped|sound i_am_groot.wav released|", Run("efectoForward", "end"));
+            Assert.EndsWith("ended|efectoPlay image App_play_disabled|sound i_am_groot.wav stopped|sound i_am_groot.wav released|", Run("efectoForward", "end"));
             Assert.EndsWith("released|ads interstitial shows ca-app-pub-3940256099942544/1033173712|", Run("efectoPlay", "end"));
         }
 
